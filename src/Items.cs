@@ -32,6 +32,14 @@ public class Items : ClickTarget
         Names.Add(transform, 3, locaID);
     }
 
+    public void LateUpdate()
+    {
+        for (int i = 0; i < items.Length; i++)
+        {
+            items[i].LateUIUpdate();
+        }
+    }
+
     //////////////////////////////////////////////
     // visibility / enabled
     //////////////////////////////////////////////

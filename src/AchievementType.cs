@@ -1,0 +1,7 @@
+public enum AchievementType
+{
+    fetchedWater,
+    wasteToBin,
+    playedOutside,
+    StrokeMeter
+}

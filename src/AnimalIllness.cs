@@ -1,0 +1,5 @@
+public enum AnimalIllness
+{
+    Cold,
+    Fleas
+}

@@ -1,0 +1,4 @@
+public class AnimalTarget : Target
+{
+    public AnimalTargetType type;
+}

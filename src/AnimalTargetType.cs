@@ -1,0 +1,8 @@
+public enum AnimalTargetType
+{
+    Drink,
+    Dirt,
+    Outdoor,
+    StrokeBrush,
+    Pose
+}

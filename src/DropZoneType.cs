@@ -1,0 +1,9 @@
+public enum DropZoneType
+{
+    Unknown,
+    Inventory,
+    Shelf,
+    World,
+    Animal,
+    Custom
+}

@@ -1,0 +1,9 @@
+public enum ESound
+{
+    btnPress,
+    popupOpen,
+    putItemOnShelf,
+    cantDropItemOnShelf,
+    putPoopInWc,
+    heartEffect
+}

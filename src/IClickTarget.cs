@@ -1,0 +1,6 @@
+/// <summary>
+/// What a click on an IClickable reaches.
+/// </summary>
+public interface IClickTarget
+{
+}

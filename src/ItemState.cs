@@ -1,0 +1,7 @@
+public enum ItemState
+{
+    ShelfItem,
+    WorldItem,
+    InventoryItem,
+    Dragging
+}

@@ -1,0 +1,6 @@
+public enum MinigameType
+{
+    none,
+    PlayOutdoor,
+    Stroke
+}

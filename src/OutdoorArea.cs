@@ -1,0 +1,29 @@
+using UnityEngine;
+
+/// <summary>
+/// A Custom drop zone: an item dropped here starts the ball game for the closest animal.
+/// </summary>
+public class OutdoorArea : MonoBehaviour
+{
+    public Animal FindClosestAnimal(Vector3 _pos)
+    {
+        Animal closest = null;
+        float closestDist = float.MaxValue;
+
+        foreach (AnimalBox box in Game.animalFactory.boxes)
+        {
+            if (box.animal != null && Vector3.Distance(box.animal.transform.position, _pos) < closestDist)
+            {
+                closest = box.animal;
+                closestDist = Vector3.Distance(box.animal.transform.position, _pos);
+            }
+        }
+        return closest;
+    }
+
+    public void OnItemDropped(Item _item)
+    {
+        Animal animal = FindClosestAnimal(_item.GetWorldSpacePos());
+        MinigameManager.StartGame(MinigameType.PlayOutdoor, animal, _item, this);
+    }
+}

@@ -1,0 +1,6 @@
+public enum PopupRetval
+{
+    yes,
+    no,
+    timeout
+}

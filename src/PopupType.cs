@@ -1,0 +1,6 @@
+public enum PopupType
+{
+    simpleText,
+    simpleRequest,
+    rating
+}

@@ -1,0 +1,6 @@
+public enum UIStateID
+{
+    box,
+    stroke,
+    clipboard
+}
