@@ -49,6 +49,7 @@ namespace GooglePlayGames
 
         public void ReportScore(long _score, string _board, Action<bool> _callback)
         {
+            Debug.Log("PlayGames: score " + _score + " to " + _board);
             scores.Add(new KeyValuePair<string, long>(_board, _score));
             _callback(true);
         }
