@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class FingerForce : ClickTarget
 {
-    public float force = 1f;
+    const float force = 1f;
 
     bool hasFocus;
 

@@ -14,7 +14,7 @@ public class SceneInput : MonoBehaviour
     public static Action<Vector2, Vector2, IClickable> onDrag = delegate {};
     public static Action<Vector2, GameObject, IClickable> onDragEnd = delegate {};
 
-    public float dragThreshold = 5f;
+    const float dragThreshold = 5f;
 
     Vector2 startPos;
     Vector2 lastPos;

@@ -5,7 +5,6 @@ using UnityEngine;
 
 public class IronSourcePlacement
 {
-    public string placementName;
 }
 
 public static class IronSourceEvents
@@ -28,7 +27,7 @@ public class IronSource
         Debug.Log("IronSource: video " + _placementName + " played to its end");
         if (IronSourceEvents.onRewardedVideoAdRewardedEvent != null)
         {
-            IronSourceEvents.onRewardedVideoAdRewardedEvent(new IronSourcePlacement { placementName = _placementName });
+            IronSourceEvents.onRewardedVideoAdRewardedEvent(new IronSourcePlacement());
         }
     }
 }
