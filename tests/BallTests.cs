@@ -7,8 +7,7 @@ public class BallTests
     public void BallInTheYardIsPlayedToTheEnd()
     {
         Play play = new Play();
-        play.Finger("down", 350, 520);
-        play.Finger("up", 350, 520);
+        play.Tap(350, 520);
         play.Drag(60, 550, 875, 200);
         Assert.Equal(MinigameType.PlayOutdoor, MinigameManager.activeMinigame);
         play.Wait(5);

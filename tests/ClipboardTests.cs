@@ -6,14 +6,11 @@ public class ClipboardTests
     public void ClipboardOpensOnTopOfTheSelectedBox()
     {
         Play play = new Play();
-        play.Finger("down", 650, 560);
-        play.Finger("up", 650, 560);
+        play.Tap(650, 560);
         Assert.DoesNotContain("clipboard", play.Log);
 
-        play.Finger("down", 350, 520);
-        play.Finger("up", 350, 520);
-        play.Finger("down", 650, 560);
-        play.Finger("up", 650, 560);
+        play.Tap(350, 520);
+        play.Tap(650, 560);
         Assert.Equal(UIStateID.box, UISystem.state);
         Assert.Contains(UIStateID.clipboard, UISystem.additiveStates);
         Assert.Equal(play.scene.box.board, play.scene.box.GetComponentInChildren<InspectionBoard>());

@@ -7,10 +7,8 @@ public class GameServiceTests
 {
     static void FetchWater(Play _play)
     {
-        _play.Finger("down", 350, 520);
-        _play.Finger("up", 350, 520);
-        _play.Finger("down", 60, 650);
-        _play.Finger("up", 60, 650);
+        _play.Tap(350, 520);
+        _play.Tap(60, 650);
     }
 
     [Fact]

@@ -7,8 +7,7 @@ public class ItemTests
     public void WaterDraggedOntoTheDogRaisesItsStats()
     {
         Play play = new Play();
-        play.Finger("down", 350, 520);
-        play.Finger("up", 350, 520);
+        play.Tap(350, 520);
         play.Drag(60, 650, 500, 450);
 
         Assert.Equal(1, SaveData.currentData.achievementData.numFetchedWater);
@@ -21,8 +20,7 @@ public class ItemTests
     public void DropRules()
     {
         Play play = new Play();
-        play.Finger("down", 350, 520);
-        play.Finger("up", 350, 520);
+        play.Tap(350, 520);
 
         // The bin is a shelf zone that takes Dirt only: the water goes back.
         play.Drag(60, 650, 925, 675);

@@ -41,6 +41,12 @@ public class Play
         Player.Step(1f / 30f);
     }
 
+    public void Tap(float _x, float _y)
+    {
+        Finger("down", _x, _y);
+        Finger("up", _x, _y);
+    }
+
     public void Drag(float _fromX, float _fromY, float _toX, float _toY)
     {
         Finger("down", _fromX, _fromY);

@@ -6,16 +6,14 @@ public class StrokeTests
     static Play StartStroke(bool _withBrush)
     {
         Play play = new Play();
-        play.Finger("down", 350, 520);
-        play.Finger("up", 350, 520);
+        play.Tap(350, 520);
         if (_withBrush)
         {
             play.Drag(140, 650, 500, 450);
         }
         else
         {
-            play.Finger("down", 500, 450);
-            play.Finger("up", 500, 450);
+            play.Tap(500, 450);
         }
         Assert.Equal(MinigameType.Stroke, MinigameManager.activeMinigame);
         return play;
