@@ -12,10 +12,11 @@ public class OutdoorArea : MonoBehaviour
 
         foreach (AnimalBox box in Game.animalFactory.boxes)
         {
-            if (box.animal != null && Vector3.Distance(box.animal.transform.position, _pos) < closestDist)
+            float dist = box.animal != null ? Vector3.Distance(box.animal.transform.position, _pos) : float.MaxValue;
+            if (dist < closestDist)
             {
                 closest = box.animal;
-                closestDist = Vector3.Distance(box.animal.transform.position, _pos);
+                closestDist = dist;
             }
         }
         return closest;
