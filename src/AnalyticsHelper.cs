@@ -20,7 +20,7 @@ public class AnalyticsHelper : MonoBehaviour {
     private static int _adsShownThisSession = 0;
     private static int _rewardedVideosShown = 0;
     private static bool _sentNPCsCompleted = false;
-    private static DateTime _pauseTime;
+    private static DateTime _pauseTime = DateTime.UtcNow;
     private static List<AnimalType> _playedToday;
     /// <summary>
     /// Created on first AddSaveGameData; null means no save was recorded and nothing is sent.
@@ -47,8 +47,8 @@ public class AnalyticsHelper : MonoBehaviour {
         if (paused) {
             _pauseTime = DateTime.UtcNow;
         } else {
-            // 5 hours in ticks of 100 ns: 5 × 3600 × 10,000,000 = 180,000,000,000. Before any
-            // pause _pauseTime is default, but that branch only runs after a pause has set it.
+            // 5 hours in ticks of 100 ns: 5 × 3600 × 10,000,000 = 180,000,000,000. The engine also
+            // calls this with false at launch, before any pause: _pauseTime starts at the launch time.
             if (DateTime.UtcNow.Ticks - _pauseTime.Ticks > 5L * 60 * 60 * 10000000) {
                 TrackSessionEnd();
 

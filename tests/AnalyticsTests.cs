@@ -12,6 +12,8 @@ public class AnalyticsTests
     public void FirstSessionEndThenLaterOnes()
     {
         Play play = new Play();
+        // The engine's OnApplicationPause(false) at launch ends no session.
+        Assert.DoesNotContain("session", play.Log);
         Player.Quit();
         Player.Quit();
 

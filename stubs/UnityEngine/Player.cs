@@ -6,7 +6,10 @@ namespace UnityEngine
 {
     public static class Player
     {
-        // One frame: time, input edges, Start before a component's first Update, Update,
+        static bool launched;
+
+        // One frame: time, input edges, Start before a component's first Update (at the first
+        // frame then OnApplicationPause(false), as the engine calls it at launch), Update,
         // LateUpdate, then each non-kinematic Rigidbody moves by its velocity, slowed by its drag.
         public static void Step(float _seconds)
         {
@@ -22,6 +25,11 @@ namespace UnityEngine
                     behaviour.started = true;
                     Lifecycle.Call(behaviour, "Start");
                 }
+            }
+            if (!launched)
+            {
+                launched = true;
+                Pause(false);
             }
             foreach (MonoBehaviour behaviour in behaviours)
             {
@@ -75,6 +83,7 @@ namespace UnityEngine
         public static void Clear()
         {
             Lifecycle.Clear();
+            launched = false;
             PlayerPrefs.Close();
             Time.time = 0f;
             Time.deltaTime = 0f;
