@@ -254,10 +254,9 @@ public class StrokeMinigame : MonoBehaviour
         AnimalAction.EndStroke();
 
         UISystem.SetState(UIStateID.box);
-        // animal is dereferenced here before its null check.
-        CamControl.SetMode(CamMode.target, animal.GetBox().camTargetEnter);
         if (animal != null)
         {
+            CamControl.SetMode(CamMode.target, animal.GetBox().camTargetEnter);
             animal.SetToTarget(animal.GetBox().GetTargetByType(AnimalTargetType.Pose));
         }
     }
