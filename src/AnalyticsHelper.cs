@@ -47,9 +47,9 @@ public class AnalyticsHelper : MonoBehaviour {
         if (paused) {
             _pauseTime = DateTime.UtcNow;
         } else {
-            // 5 hours in ticks of 100 ns: 5 × 3600 × 10,000,000 = 180,000,000,000. The engine also
-            // calls this with false at launch, before any pause: _pauseTime starts at the launch time.
-            if (DateTime.UtcNow.Ticks - _pauseTime.Ticks > 5L * 60 * 60 * 10000000) {
+            // The engine also calls this with false at launch, before any pause: _pauseTime starts
+            // at the launch time.
+            if (DateTime.UtcNow.Ticks - _pauseTime.Ticks > 5 * TimeSpan.TicksPerHour) {
                 TrackSessionEnd();
 
                 // Session numbers start at 1 when no value is stored, so the first increment
@@ -184,7 +184,7 @@ public class AnalyticsHelper : MonoBehaviour {
     /// </summary>
     public static void TrackSessionEnd() {
         var data = new Dictionary<string, object> {
-            {"level_progress", (int) _daysThisSession},
+            {"level_progress", _daysThisSession},
             {"shop_coins", Store.IngameStore.coins},
         };
 
