@@ -48,7 +48,7 @@ public class MinigameManager : MonoBehaviour
             return;
         }
         
-        activeGame = (GameObject)Instantiate(prefab);
+        activeGame = Instantiate(prefab);
         activeGame.name = "Minigame_" + _type.ToString();
         activeMinigame = _type;
         

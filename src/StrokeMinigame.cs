@@ -198,7 +198,7 @@ public class StrokeMinigame : MonoBehaviour
         
         // Mean over all 20 slots. For example, ten moves of 0.01 give 0.005, and the speed is
         // 0.005*20+0.3 = 0.4.
-        return deltaSum / (float)fingerDeltas.Length;
+        return deltaSum / fingerDeltas.Length;
     }
 
     void AddFingerDelta(float _delta)
