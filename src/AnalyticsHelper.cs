@@ -318,27 +318,27 @@ public class AnalyticsHelper : MonoBehaviour {
 
         // Farm animals go in a second event with the same name, sent only if any are allowed,
         // which keeps each event's parameter list smaller.
-        var data2 = new Dictionary<string, object>() {};
+        var farmData = new Dictionary<string, object>() {};
         if (Game.animalFactory.IsTypeAllowed(AnimalType.Goat)) {
-            data2.Add("goat", goatNotCared);
+            farmData.Add("goat", goatNotCared);
         }
 
         if (Game.animalFactory.IsTypeAllowed(AnimalType.Sheep)) {
-            data2.Add("sheep", sheepNotCared);
+            farmData.Add("sheep", sheepNotCared);
         }
 
         if (Game.animalFactory.IsTypeAllowed(AnimalType.Pig)) {
-            data2.Add("pig", pigNotCared);
+            farmData.Add("pig", pigNotCared);
         }
 
         if (Game.animalFactory.IsTypeAllowed(AnimalType.Reindeer)) {
-            data2.Add("reindeer", reindeerNotCared);
+            farmData.Add("reindeer", reindeerNotCared);
         }
 
         SendTrackingEvent("pets_no_care_" + time, data);
 
-        if (data2.Count > 0) {
-            SendTrackingEvent("pets_no_care_" + time, data2);
+        if (farmData.Count > 0) {
+            SendTrackingEvent("pets_no_care_" + time, farmData);
         }
 
         // The same locals are reused for cared-for counts, despite their names.
@@ -387,27 +387,27 @@ public class AnalyticsHelper : MonoBehaviour {
             data.Add("foal", foalNotCared);
         }
 
-        data2 = new Dictionary<string, object>() {};
+        farmData = new Dictionary<string, object>() {};
         if (Game.animalFactory.IsTypeAllowed(AnimalType.Goat)) {
-            data2.Add("goat", goatNotCared);
+            farmData.Add("goat", goatNotCared);
         }
 
         if (Game.animalFactory.IsTypeAllowed(AnimalType.Sheep)) {
-            data2.Add("sheep", sheepNotCared);
+            farmData.Add("sheep", sheepNotCared);
         }
 
         if (Game.animalFactory.IsTypeAllowed(AnimalType.Pig)) {
-            data2.Add("pig", pigNotCared);
+            farmData.Add("pig", pigNotCared);
         }
 
         if (Game.animalFactory.IsTypeAllowed(AnimalType.Reindeer)) {
-            data2.Add("reindeer", reindeerNotCared);
+            farmData.Add("reindeer", reindeerNotCared);
         }
 
         SendTrackingEvent("pets_care_" + time, data);
 
-        if (data2.Count > 0) {
-            SendTrackingEvent("pets_care_" + time, data2);
+        if (farmData.Count > 0) {
+            SendTrackingEvent("pets_care_" + time, farmData);
         }
 
         // Only cared-for counts are cleared, so each report covers the time since the last one;
